@@ -24,6 +24,7 @@ public class CameraRatioScript : MonoBehaviour
 	    initHeight = Screen.height;
 
         initOrtoSize = cam.orthographicSize;
+        regularOrtoSize = initOrtoSize;
         float goalAspect = 16f / 9f;
 	    float currentAspect = ((float)Screen.width / (float)Screen.height);
         // A ratio below 1 means narrower than 16:9; the size is scaled so the visible width
@@ -65,6 +66,7 @@ public class CameraRatioScript : MonoBehaviour
         }
         else
         {
+            cam.orthographicSize = regularOrtoSize;
             Debug.Log("bbb");
         }
        

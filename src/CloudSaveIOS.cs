@@ -17,12 +17,26 @@ public class CloudSaveIOS : MonoBehaviour
         return instance;
     }
 
+    private const string MAX_VALUE_KEY = "maxValue";
+
     private bool initialized;
     private int maxValueFromCloud;
     
+    void Start()
+    {
+        maxValueFromCloud = ICloudKeyValueStore.GetInt(MAX_VALUE_KEY);
+        initialized = true;
+    }
 
+    /// <summary>
+    /// Stores the value in the cloud only when it beats the best one kept there.
+    /// </summary>
     public void SendValueToCloud(int value)
     {
-      
+        if (initialized && value > maxValueFromCloud)
+        {
+            ICloudKeyValueStore.SetInt(MAX_VALUE_KEY, value);
+            maxValueFromCloud = value;
+        }
     }
 }

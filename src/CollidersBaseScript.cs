@@ -17,14 +17,17 @@ public class CollidersBaseScript : MonoBehaviour
 
     public void GenerateInversedColliders()
     {
+        Instantiate(gameObject, transform.parent).GetComponent<CollidersBaseScript>().InverseBy(transform);
     }
 
     public void SaveIn()
     {
+        SerializeNormal();
     }
 
     public void SaveOut()
     {
+        SerializeInvert();
     }
 
 
