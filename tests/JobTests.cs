@@ -168,6 +168,7 @@ public class JobTests
     public void PiecesSaveTheirCellsAndTheirInverse()
     {
         DemoScene scene = new DemoScene();
+        foreach (string file in Directory.GetFiles(Application.persistentDataPath)) File.Delete(file);
         foreach (CollidersBaseScript colliders in new[] { scene.klocekColliders, scene.cubeColliders })
         {
             colliders.SetActiveColliders(new[] { 1, 0, 1 });
