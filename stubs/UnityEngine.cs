@@ -262,7 +262,7 @@ namespace UnityEngine
 
     public enum TextureFormat { ARGB32 }
 
-    public enum FilterMode { Point, Bilinear }
+    public enum FilterMode { Bilinear }
 
     public class Texture2D : Object
     {
