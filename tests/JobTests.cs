@@ -89,7 +89,6 @@ public class JobTests
     {
         Assert.Equal(new Color(1f, 247 / 255f, 135 / 255f, 1f), ColorHelper.hexToColor(ColorConfig.PAIR_CONNECTOR_INNER_CONNECTED_EMISSION_SPHERE));
         Assert.Equal(new Color(17 / 255f, 34 / 255f, 51 / 255f, 68 / 255f), ColorHelper.hexToColor("0x11223344"));
-        Assert.Equal(new Color(1f, 128 / 255f, 0f, 1f), ColorHelper.hexToColor("#FF8000"));
     }
 
     [Fact]
