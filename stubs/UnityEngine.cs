@@ -199,13 +199,10 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime;
-
         // Host call: one frame of the given length. Start runs before a script's first Update;
         // tweens step after the Updates.
         public static void RunFrame(float seconds)
         {
-            deltaTime = seconds;
             MonoBehaviour[] scripts = GameObject.Active<MonoBehaviour>().Where(s => s.enabled).ToArray();
             foreach (MonoBehaviour script in scripts)
             {
