@@ -44,8 +44,7 @@ public class LevelNumberScript : MonoBehaviour {
 
 
 	public void FadeIn() {
-    float tresholdAlpha = 1f;
-    text.DOFade(tresholdAlpha, 0.2f);
+    text.DOFade(1f, 0.2f);
 	}
 
 	public void FadeOut() {
