@@ -26,7 +26,7 @@ public class CameraRatioScript : MonoBehaviour
         initOrtoSize = cam.orthographicSize;
         regularOrtoSize = initOrtoSize;
         float goalAspect = 16f / 9f;
-	    float currentAspect = ((float)Screen.width / (float)Screen.height);
+	    float currentAspect = (float)Screen.width / Screen.height;
         // A ratio below 1 means narrower than 16:9; the size is scaled so the visible width
         // matches a 16:9 view. Example: 1080x1920 has aspect 0.5625, so size 5 becomes about 15.8.
         float ratio = currentAspect / goalAspect;
@@ -53,7 +53,7 @@ public class CameraRatioScript : MonoBehaviour
         if (isIphoneX)
         {
             goalAspect = 19.5f / 9f;
-            float currentAspect = ((float)initWidth / (float)initHeight);
+            float currentAspect = initWidth / initHeight;
             float ratio = currentAspect / goalAspect;
             //zalezy dla pokolenia telefonow
             if (ratio < 1f)
