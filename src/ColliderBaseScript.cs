@@ -31,7 +31,7 @@ public class ColliderBaseScript : MonoBehaviour
         Debug.DrawRay(transform.position + transform.forward * 0.45f, -transform.forward, Color.red, 1f);
         for (int i = 0; i < hits.Length; i++)
         {
-            if (hits[i].transform.CompareTag("ColliderBase"))
+            if (hits[i].transform.CompareTag(LayersAndTags.Tag.COLLIDER_BASE))
             {
 
                 // Skip this object's own collider so it never counts as a collision with itself.
