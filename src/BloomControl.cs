@@ -56,7 +56,7 @@ public class BloomControl : MonoBehaviour
         DOTween.To(() => bloomSettings.bloom.intensity, x => bloomSettings.bloom.intensity = x, 2.1f, 0.3f).OnUpdate(
             UpdateBloomValues);
     }
-    IEnumerator BlickBackCO()
+    IEnumerator BlinkBackCO()
     {
         yield return new WaitForSeconds(0.1f);
         BloomModel.Settings bloomSettings = ppProfile.bloom.settings;
